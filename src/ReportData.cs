@@ -134,7 +134,7 @@ namespace Report
                 exportFilePath = projectData[0];
                 projectName = projectData[1];
                 string hospitalname = projectData[2];
-                string tmpFloor = string.Empty;
+                string tmpFloor = null;
                 for (int i = 0; i < ss.Length - 1; i++)
                 {
                     SheetThreeData threeData = new SheetThreeData();

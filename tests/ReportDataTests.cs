@@ -70,6 +70,10 @@ namespace Report.Tests
             Assert.All(sheets, s => Assert.Equal("工程", s.sProjectName));
             Assert.All(sheets.SelectMany(s => s.Results), r => Assert.Equal("工程", r.sReportName));
             Assert.Equal(@"shots\A3.png", sheets[1].Results[0].sPicture);
+
+            ReportData.Instance.ResolveResults(Hole("梁洞口数：1", "1", "1", "", "A1") + "##" + Hole("梁洞口数：1", "1", "1", "F2", "A2") + "##" + HoleTrailer, 3);
+
+            Assert.Equal(new[] { "", "F2" }, ReportData.Instance.listSheetResults.Select(s => s.sFloorItem));
         }
 
         [Fact]
