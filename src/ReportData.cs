@@ -98,7 +98,7 @@ namespace Report
                 string[] projectData = data.Split(new char[] { '\t' });//末端为工程数据 导出路径、工程名称、截图目录
                 exportFilePath = projectData[0];
                 projectName = projectData[1];
-                string hospitalname = projectData[2];
+                string picturePrefix = projectData[2];
                 for (int i = 0; i < ss.Length - 1; i++)
                 {
                     // StringSplitOptions.None keeps empty fields, so every field stays at a fixed
@@ -119,7 +119,7 @@ namespace Report
                     result.sReportName = datas[11];
                     // The third trailer field is joined directly with no separator. A prefix
                     // "shots\" and field "A1" give "shots\A1.png".
-                    result.sPicture = hospitalname + datas[12] + ".png";
+                    result.sPicture = picturePrefix + datas[12] + ".png";
                     HoleResults.Add(result);
                 }
             }
@@ -133,7 +133,7 @@ namespace Report
                 string[] projectData = data.Split(new char[] { '\t' });
                 exportFilePath = projectData[0];
                 projectName = projectData[1];
-                string hospitalname = projectData[2];
+                string picturePrefix = projectData[2];
                 string tmpFloor = null;
                 for (int i = 0; i < ss.Length - 1; i++)
                 {
@@ -165,7 +165,7 @@ namespace Report
                     // In sheet mode the report name is the project name, not field 11. Field 12 is
                     // still read, so each record needs at least 13 fields.
                     result.sReportName = projectName;
-                    result.sPicture = hospitalname + datas[12] + ".png";
+                    result.sPicture = picturePrefix + datas[12] + ".png";
                     // Each record goes into the most recently opened sheet, which is the one for
                     // its floor run.
                     listSheetDatas[listSheetDatas.Count - 1].Results.Add(result);
@@ -186,7 +186,7 @@ namespace Report
             string[] projectData = data.Split(new char[] { '\t' });//末端为工程数据 工程名称、导出路径、截图目录
             projectName = projectData[0];
             exportFilePath = projectData[1];
-            string hospitalname = projectData[2];
+            string picturePrefix = projectData[2];
             for (int i = 0; i < ss.Length - 1; i++)
             {
                 string[] datas = ss[i].Split(new char[] { '\t' }, StringSplitOptions.None);
@@ -196,7 +196,7 @@ namespace Report
                 result.ElemB = datas[2];
                 result.SolveState = datas[3];
                 result.Remark = datas[4];    
-                result.Picture = hospitalname + datas[5] + ".png";
+                result.Picture = picturePrefix + datas[5] + ".png";
                 // A height holding "~" is a range and gets a prefix. For example, "3.0~3.5"
                 // becomes "H=3.0~3.5", and "3.0" stays as it is.
                 result.HeightA = datas[6].Contains("~") ? "H="+datas[6]: datas[6];
