@@ -40,11 +40,10 @@ namespace Report
                 // with "mm" added unless the height is "-".
                 sConten += sHoleSize != "-" ? sHoleHeight != "-" ? "（" + sHoleHeight + "mm）\r\n" : "（" + sHoleHeight + "）\r\n" : "\r\n";
                 sConten = sConten + "轴网：" + sAxisPostion + "\r\n";
-                string sTemp = sBaseItem;
                 // sBaseItem must contain "洞口数："; IndexOf returns -1 otherwise and Remove throws
                 // ArgumentOutOfRangeException, and a null sBaseItem throws too. Only the text
                 // before that marker is shown.
-                sConten = sConten + "主构件："+ sTemp.Remove(sTemp.IndexOf("洞口数：")) + "\r\n";
+                sConten = sConten + "主构件："+ sBaseItem.Remove(sBaseItem.IndexOf("洞口数：")) + "\r\n";
                 sConten = sConten + "次构件：" + sCompName + "\r\n";
                 sConten = sConten + "类型：" + sProcType + "\r\n";
                 sConten = sConten + "备注：" + sRemark + "\r\n";                            
